@@ -1,0 +1,94 @@
+using UnityEngine;
+
+/// <summary>
+/// Lets an enemy turn a placed player character it touches into a random enemy type.
+/// </summary>
+public class ChangePlayerToEnemy : MonoBehaviour {
+
+	public GameObject[] _enemyType;
+	public float beginTime;
+	public bool isVisible;
+	private Transform Parent;
+	public GameObject _particleEffect;
+	private bool _convertionStarted;
+	private GameObject playerToConvert;
+	// Use this for initialization
+	void Start () {
+	
+		_convertionStarted = false;
+		isVisible = false;
+		Parent = transform.parent.transform;
+	}
+	
+	void LateUpdate()
+	{
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+		if(!isVisible && Parent.GetComponent<EnemyMovement>().is_EnemyEntered)
+		{
+			isVisible = true;
+		}
+		
+		
+		// The trigger and Invoke repeat every frame while conversion is pending, queuing several
+		// conversions; later ones find the player already destroyed and only reset the flag.
+		if(_convertionStarted)
+		{
+			Parent.GetComponent<Animator>().SetTrigger("Attack");
+			Invoke("ConvertToEnemyOnTouch",beginTime);
+		}
+		
+	}
+	
+	void  OnTriggerStay  ( Collider coll){
+	
+		
+		// Only characters already placed on the grid can be converted.
+		if(!_convertionStarted && coll.tag == "Player" && coll.GetComponent<CharacterProperties>().placedOnGrid)
+		{
+			
+			_convertionStarted = true;
+			playerToConvert = coll.gameObject;
+		}
+		
+	}
+	
+	void ConvertToEnemyOnTouch()
+	{
+		
+		if(isVisible)
+		{
+			if(playerToConvert != null)
+			{
+				var randomType = _enemyType[UnityEngine.Random.Range(0,_enemyType.Length)];
+				Instantiate(_particleEffect,playerToConvert.transform.position,Quaternion.identity);
+				Instantiate((GameObject)randomType,playerToConvert.transform.position,Quaternion.identity);
+				
+				// Frees the grid tile so new characters or burgers can use it.
+				playerToConvert.GetComponent<Drag>().tileRef.tag = "Slot";
+				IncreaseEnemyCount();
+				Destroy(playerToConvert);
+                _convertionStarted = false;
+			}
+			else
+			{
+				_convertionStarted = false;
+			}
+		}
+	}
+	
+	void IncreaseEnemyCount()
+	{
+		LevelManagement.GetInstance().totalEnemies +=1;
+		LevelManagement.GetInstance().Enemies_inField +=1;
+		// Integer division: unless every enemy has entered, this is 0; e.g. 5 of 10 gives 0, not
+		// 50.
+		var temp  = (LevelManagement.GetInstance().enemiesEntered/LevelManagement.GetInstance().totalEnemies)*100;
+		LevelManagement.GetInstance().enemyWavePercent = temp;
+	}
+	
+}
