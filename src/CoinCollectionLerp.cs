@@ -29,7 +29,7 @@ public class CoinCollectionLerp : MonoBehaviour {
 		{
 			PositionChanging();
 			if(GameManager.GetInstance().isTutorialOn==0)
-				if(TutorialManager.tutorialPart==TutorialManager.TUTORIAL_PART.DEFAULT)
+				if(TutorialManager.tutorialPart==TutorialManager.TUTORIAL_PART.PART_COLLECTBURGER)
 					TutorialManager.tutorialPart = TutorialManager.TUTORIAL_PART.PART_CLICKONPLAYER;
 		}
 	}
