@@ -1,8 +1,10 @@
-// The start: the level scenes ("GamePlay", "GamePlay2" to "GamePlay27") and LevelManager's older "level1" to "level3".
+// The start: the level scenes ("GamePlay", "GamePlay2" to "GamePlay27").
 using UnityEngine;
 
 public static partial class Scenes
 {
-	static void GamePlay(int level) { }
-	static void OldLevel(int level) { }
+	static void GamePlay(int level)
+	{
+		LevelExtras(level);
+	}
 }
