@@ -79,63 +79,17 @@ namespace ChartboostSDK
 			RaiseFailToLoadRewardedVideo(location, CBImpressionError.NoAdFound);
 		}
 
-		// For tests: raise the events a real ad would.
-
-		public static void RaiseFailToLoadRewardedVideo(CBLocation location, CBImpressionError error)
+		static void RaiseFailToLoadRewardedVideo(CBLocation location, CBImpressionError error)
 		{
-			Action<CBLocation, CBImpressionError> h = didFailToLoadRewardedVideo;
-			if (h != null)
-				h(location, error);
+			if (didFailToLoadRewardedVideo != null)
+				didFailToLoadRewardedVideo(location, error);
 		}
 
-		public static void RaiseCacheRewardedVideo(CBLocation location)
-		{
-			Raise(didCacheRewardedVideo, location);
-		}
-
-		/// <summary>Asks the listeners whether to show; true when none says no.</summary>
-		public static bool RaiseShouldDisplayRewardedVideo(CBLocation location)
-		{
-			Func<CBLocation, bool> h = shouldDisplayRewardedVideo;
-			if (h == null)
-				return true;
-			bool show = true;
-			foreach (Func<CBLocation, bool> f in h.GetInvocationList())
-				show &= f(location);
-			return show;
-		}
-
-		public static void RaiseDisplayRewardedVideo(CBLocation location)
-		{
-			Raise(didDisplayRewardedVideo, location);
-		}
-
+		/// <summary>For tests only: a rewarded video watched to its end.</summary>
 		public static void RaiseCompleteRewardedVideo(CBLocation location, int reward)
 		{
-			Action<CBLocation, int> h = didCompleteRewardedVideo;
-			if (h != null)
-				h(location, reward);
-		}
-
-		public static void RaiseDismissRewardedVideo(CBLocation location)
-		{
-			Raise(didDismissRewardedVideo, location);
-		}
-
-		public static void RaiseCloseRewardedVideo(CBLocation location)
-		{
-			Raise(didCloseRewardedVideo, location);
-		}
-
-		public static void RaiseClickRewardedVideo(CBLocation location)
-		{
-			Raise(didClickRewardedVideo, location);
-		}
-
-		static void Raise(Action<CBLocation> h, CBLocation location)
-		{
-			if (h != null)
-				h(location);
+			if (didCompleteRewardedVideo != null)
+				didCompleteRewardedVideo(location, reward);
 		}
 	}
 }

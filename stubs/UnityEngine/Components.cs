@@ -11,41 +11,13 @@ namespace UnityEngine
 		internal virtual Vector3 localCenter { get { return Vector3.zero; } }
 		internal virtual Vector3 localSize { get { return Vector3.one; } }
 
-		void Box(out Vector3 min, out Vector3 max)
+		public Bounds bounds
 		{
-			Vector3 s = transform.lossyScale;
-			Vector3 size = Vector3.Scale(localSize, s);
-			size = new Vector3(Math.Abs(size.x), Math.Abs(size.y), Math.Abs(size.z));
-			Vector3 c = transform.TransformPoint(localCenter);
-			min = c - size * 0.5f; max = c + size * 0.5f;
-		}
-
-		public Bounds bounds { get { Vector3 min, max; Box(out min, out max); return new Bounds((min + max) * 0.5f, max - min); } }
-
-		internal bool Overlaps(Collider o)
-		{
-			Vector3 a0, a1, b0, b1;
-			Box(out a0, out a1); o.Box(out b0, out b1);
-			return a0.x <= b1.x && b0.x <= a1.x && a0.y <= b1.y && b0.y <= a1.y && a0.z <= b1.z && b0.z <= a1.z;
-		}
-
-		internal bool RayHit(Ray ray, out float distance)
-		{
-			Vector3 min, max;
-			Box(out min, out max);
-			float near = 0f, far = float.PositiveInfinity;
-			distance = 0f;
-			float[] o = { ray.origin.x, ray.origin.y, ray.origin.z }, d = { ray.direction.x, ray.direction.y, ray.direction.z };
-			float[] lo = { min.x, min.y, min.z }, hi = { max.x, max.y, max.z };
-			for (int i = 0; i < 3; i++)
+			get
 			{
-				if (Math.Abs(d[i]) < 1e-7f) { if (o[i] < lo[i] || o[i] > hi[i]) return false; continue; }
-				float t1 = (lo[i] - o[i]) / d[i], t2 = (hi[i] - o[i]) / d[i];
-				near = Math.Max(near, Math.Min(t1, t2)); far = Math.Min(far, Math.Max(t1, t2));
-				if (near > far) return false;
+				Vector3 size = Vector3.Scale(localSize, transform.lossyScale);
+				return new Bounds(transform.TransformPoint(localCenter), new Vector3(Math.Abs(size.x), Math.Abs(size.y), Math.Abs(size.z)));
 			}
-			distance = near;
-			return true;
 		}
 	}
 
