@@ -189,6 +189,8 @@ namespace UnityEngine
 			Time.unscaledDeltaTime = dt;
 			Time.realtimeSinceStartup += dt;
 			Time.deltaTime = Time.smoothDeltaTime = dt * Time.timeScale;
+			// Start runs before the first FixedUpdate and physics message, as in the engine.
+			foreach (Behaviour b in Behaviours()) if (b.enabledField && !b.started && !b.destroyed && b.awoken) { b.started = true; Messages.Call(b, "Start", null); }
 			if (Time.timeScale > 0f)
 			{
 				float end = Time.time + Time.deltaTime;
@@ -202,7 +204,6 @@ namespace UnityEngine
 				Time.time = end;
 			}
 			Time.frameCount++;
-			foreach (Behaviour b in Behaviours()) if (b.enabledField && !b.started && !b.destroyed && b.awoken) { b.started = true; Messages.Call(b, "Start", null); }
 			MouseMessages();
 			Phase("Update");
 			RunInvokes();
@@ -251,7 +252,7 @@ namespace UnityEngine
 			var now = new HashSet<(Collider, Collider)>();
 			for (int i = 0; i < cols.Count; i++)
 				for (int j = i + 1; j < cols.Count; j++)
-					if (cols[i].go != cols[j].go && cols[i].Overlaps(cols[j])) now.Add((cols[i], cols[j]));
+					if (cols[i].go != cols[j].go && cols[i].bounds.Intersects(cols[j].bounds)) now.Add((cols[i], cols[j]));
 			foreach (var p in touching.ToList())
 				if (!now.Contains(p)) { touching.Remove(p); TriggerPair("OnTriggerExit", p.Item1, p.Item2); }
 			foreach (var p in now)
@@ -278,7 +279,7 @@ namespace UnityEngine
 			{
 				if (c.go.layer == 2) continue;
 				float d;
-				if (c.RayHit(ray, out d) && d <= best) { best = d; found = c; }
+				if (c.bounds.IntersectRay(ray, out d) && d <= best) { best = d; found = c; }
 			}
 			if (found == null) return false;
 			hit = new RaycastHit { collider = found, distance = best, point = ray.origin + ray.direction * best };

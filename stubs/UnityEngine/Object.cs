@@ -103,6 +103,9 @@ namespace UnityEngine
 			}
 			if (value != null && value.GetType().IsGenericType && value.GetType().Namespace == "System.Collections.Generic")
 				return Activator.CreateInstance(value.GetType(), value);
+			// A serializable class in a field (e.g. CharacterProperties.propObj) is copied, as the engine serializes it.
+			if (value != null && value.GetType().IsClass && value.GetType().IsSerializable && !(value is string) && !(value is Delegate) && value.GetType().Namespace == null)
+				return typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(value, null);
 			return value;
 		}
 	}
