@@ -221,8 +221,8 @@ public class GameManager {
 
 		if (isGameWin) {
 		
-			// The next level is unlocked only when the current one is below TOTAL_LEVELS.
-			if(LevelManagement.currentLevel < LevelManagement.GetInstance().TOTAL_LEVELS ) //only if its not last level
+			// The next level is unlocked only when there is one after the current (0-based) level.
+			if(LevelManagement.currentLevel + 1 < LevelManagement.GetInstance().TOTAL_LEVELS ) //only if its not last level
 				LevelManagement.GetInstance().SetLevelStatus(LevelManagement.currentLevel+1);
 			
 			Achievements.GetInstance().CheckAchievements("LevelUnlocks");
