@@ -247,6 +247,17 @@ public class LevelJobsTests
 	}
 
 	[Fact]
+	public void WinningTheLastLevelUnlocksNothingPastTheEnd()
+	{
+		Level("GamePlay27", 26);
+		GM.isGameWin = true;
+		GM.setGameState(GAMESTATES.GameOver);	// as the timer ends a cleared wave
+		Assert.Equal(26, LevelManagement.currentLevel);
+		Assert.False(PlayerPrefs.HasKey("Level27"));
+		Assert.Equal(GM._TotalCoins, PlayerPrefs.GetInt("coins", -1));
+	}
+
+	[Fact]
 	public void ARevivalKeyLetsPlayGoOnAfterALoss()
 	{
 		Begin("Shooter", "Boomer", "Lobber", prefs: () => PlayerPrefs.SetInt("REVIVE_KEYS", 1));
