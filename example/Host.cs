@@ -100,8 +100,8 @@ public static class Host
 			TextMesh tm = g.GetComponent<TextMesh>();
 			GUIText gt = g.GetComponent<GUIText>();
 			Renderer r = g.GetComponent<Renderer>();
-			if (tm != null) w.WriteLine("  " + g.name + ": \"" + tm.text + "\"");
-			else if (gt != null && gt.enabled) w.WriteLine("  " + g.name + ": \"" + gt.text + "\"");
+			if (tm != null) w.WriteLine("  " + g.name + ": \"" + tm.text.Replace("\n", " / ") + "\"");
+			else if (gt != null && gt.enabled) w.WriteLine("  " + g.name + ": \"" + gt.text.Replace("\n", " / ") + "\"");
 			else if (r != null && r.enabled) w.WriteLine("  " + g.name);
 		}
 		foreach (string label in GUI.labels) w.WriteLine("  [label] " + label);

@@ -237,6 +237,7 @@ public class CharacterShifter : MonoBehaviour {
                 nextTile.GetComponent<PlayerReference>().playerReference = player;
 	            nextTile.tag = "slot_occupied";
 				shiftPlayer = false;
+	            LevelManagement.GetInstance().Enemies_inField -= 1;
 	            Destroy(this.gameObject);
             }
             else if (nextTile.tag == "slot_occupied")
@@ -268,6 +269,7 @@ public class CharacterShifter : MonoBehaviour {
 				{
 					Destroy(player);
 					shiftPlayer = false;
+					LevelManagement.GetInstance().Enemies_inField -= 1;
 					Destroy(this.gameObject);
 				}
 				else
@@ -280,6 +282,7 @@ public class CharacterShifter : MonoBehaviour {
 				{
 					Destroy(player);
 					shiftPlayer = false;
+					LevelManagement.GetInstance().Enemies_inField -= 1;
 					Destroy(this.gameObject);
 				}
 				else
@@ -293,6 +296,7 @@ public class CharacterShifter : MonoBehaviour {
 				{
 					Destroy(player);
 					shiftPlayer = false;
+                    LevelManagement.GetInstance().Enemies_inField -= 1;
                     Destroy(this.gameObject);	
 				}
 				else
