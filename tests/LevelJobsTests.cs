@@ -13,7 +13,6 @@ public class LevelJobsTests
 	static void Level(string scene = "GamePlay", int index = 0, System.Action prefs = null)
 	{
 		Play.Start();
-		Random.InitState(1);
 		if (prefs != null) prefs();
 		PlayerPrefs.SetInt("Tutorial", 1);
 		PlayerPrefs.SetInt("Level" + index, 1);

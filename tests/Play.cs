@@ -26,6 +26,7 @@ public static class Play
 				.Select(f => (f, f.GetValue(null))).ToList();
 		foreach (var (field, value) in firstValues)
 			field.SetValue(null, value is Array ? ((Array)value).Clone() : value is ICollection ? Activator.CreateInstance(value.GetType(), value) : value);
+		UnityEngine.Random.InitState(1);
 		Host.Boot(null);
 		Host.Frame();
 	}
