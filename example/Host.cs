@@ -59,7 +59,7 @@ public static class Host
 
 	public static GameObject Find(string name)
 	{
-		return EngineHost.SceneObjects().FirstOrDefault(g => g.name == name && g.activeInHierarchy);
+		return GameObject.Find(name);
 	}
 
 	static void Touch(TouchPhase phase, Vector3 at)

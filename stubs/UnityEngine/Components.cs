@@ -56,14 +56,11 @@ namespace UnityEngine
 	{
 		public JointSpring spring;
 		public Rigidbody connectedBody;
-		public bool useSpring;
 	}
 
 	public class Camera : Behaviour
 	{
 		public float orthographicSize = 5f;
-		public bool orthographic = true;
-		public float depth;
 		public Rect rect = new Rect(0f, 0f, 1f, 1f);
 
 		public static Camera main
@@ -110,7 +107,7 @@ namespace UnityEngine
 		public static int sleepTimeout;
 	}
 
-	public static class SleepTimeout { public const int NeverSleep = -1; public const int SystemSetting = -2; }
+	public static class SleepTimeout { public const int NeverSleep = -1; }
 
 	public static class Handheld { public static void Vibrate() { Console.WriteLine("[device] vibrate"); } }
 
@@ -157,7 +154,6 @@ namespace UnityEngine
 		public string text = "";
 		public Color color = Color.white;
 		public int fontSize;
-		public float characterSize = 1f;
 		public Font font;
 		public TextAnchor anchor;
 	}
@@ -186,7 +182,6 @@ namespace UnityEngine
 		public int fontSize;
 		public Font font;
 		public TextAnchor alignment;
-		public bool wordWrap;
 		public GUIStyleState normal = new GUIStyleState();
 	}
 
@@ -194,7 +189,6 @@ namespace UnityEngine
 	{
 		/// <summary>The labels drawn in the last OnGUI, kept for the host.</summary>
 		public static readonly List<string> labels = new List<string>();
-		public static Color color = Color.white;
 		public static void Label(Rect position, string text) { labels.Add(text); }
 		public static void Label(Rect position, string text, GUIStyle style) { labels.Add(text); }
 	}
@@ -209,7 +203,7 @@ namespace UnityEngine
 	{
 		public AudioClip clip;
 		public float volume = 1f, pitch = 1f;
-		public bool loop, mute, playOnAwake;
+		public bool loop, mute;
 		public bool isPlaying { get; private set; }
 		public void Play() { isPlaying = true; }
 		public void Pause() { isPlaying = false; }
@@ -218,23 +212,18 @@ namespace UnityEngine
 		public void PlayOneShot(AudioClip c, float volumeScale) { }
 	}
 
-	public static class AudioListener { public static float volume = 1f; public static bool pause; }
+	public static class AudioListener { public static float volume = 1f; }
 
 	public class Animator : Behaviour
 	{
 		internal readonly Dictionary<string, string> events = new Dictionary<string, string>();
 		readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
 		readonly Dictionary<string, float> floats = new Dictionary<string, float>();
-		readonly HashSet<string> triggers = new HashSet<string>();
 		public float speed = 1f;
 
-		public void SetTrigger(string name) { triggers.Add(name); EngineHost.SetTrigger(this, name); }
-		public void ResetTrigger(string name) { triggers.Remove(name); }
+		public void SetTrigger(string name) { EngineHost.SetTrigger(this, name); }
 		public void SetBool(string name, bool value) { bools[name] = value; }
 		public bool GetBool(string name) { bool v; bools.TryGetValue(name, out v); return v; }
 		public void SetFloat(string name, float value) { floats[name] = value; }
-		public float GetFloat(string name) { float v; floats.TryGetValue(name, out v); return v; }
-		/// <summary>Triggers set since the last call (the host or a test reads what was asked of the animation).</summary>
-		public bool WasTriggered(string name) { return triggers.Remove(name); }
 	}
 }

@@ -186,8 +186,6 @@ namespace UnityEngine
 		/// <summary>One frame of the player loop, dt seconds of real time.</summary>
 		public static void Frame(float dt)
 		{
-			Time.unscaledDeltaTime = dt;
-			Time.realtimeSinceStartup += dt;
 			Time.deltaTime = Time.smoothDeltaTime = dt * Time.timeScale;
 			// Start runs before the first FixedUpdate and physics message, as in the engine.
 			foreach (Behaviour b in Behaviours()) if (b.enabledField && !b.started && !b.destroyed && b.awoken) { b.started = true; Messages.Call(b, "Start", null); }
@@ -203,7 +201,6 @@ namespace UnityEngine
 				}
 				Time.time = end;
 			}
-			Time.frameCount++;
 			MouseMessages();
 			Phase("Update");
 			RunInvokes();

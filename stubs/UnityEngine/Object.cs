@@ -33,16 +33,13 @@ namespace UnityEngine
 			if (IsNull(obj)) return;
 			EngineHost.ScheduleDestroy(obj, Time.time + t, t <= 0f);
 		}
-		public static void DestroyImmediate(Object obj) { if (!IsNull(obj)) EngineHost.DestroyNow(obj); }
 		public static void DontDestroyOnLoad(Object obj)
 		{
 			GameObject go = obj is Component ? ((Component)obj).gameObject : obj as GameObject;
 			if (go != null) go.transform.root.gameObject.keepOnLoad = true;
 		}
 
-		public static Object Instantiate(Object original) { return Instantiate(original, null); }
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Instantiate(original, (Transform t) => { t.position = position; t.rotation = rotation; }); }
-		public static T Instantiate<T>(T original) where T : Object { return (T)Instantiate((Object)original); }
 
 		static Object Instantiate(Object original, Action<Transform> place)
 		{
@@ -52,7 +49,7 @@ namespace UnityEngine
 			copy.name = src.name + "(Clone)";
 			foreach (var pair in map)
 				if (pair.Key is Component && !(pair.Key is Transform)) CopyFields(pair.Key, pair.Value, map);
-			if (place != null) place(copy.transform);
+			place(copy.transform);
 			EngineHost.Introduce(copy);
 			return map[original];
 		}

@@ -9,12 +9,10 @@ namespace UnityEngine
 {
 	public static class Time
 	{
-		public static float time, deltaTime, smoothDeltaTime, unscaledDeltaTime, realtimeSinceStartup;
+		public static float time, deltaTime, smoothDeltaTime;
 		public static float timeScale = 1f;
 		public static float fixedDeltaTime = 0.02f;
-		public static int frameCount;
-		public static float timeSinceLevelLoad { get { return time; } }
-		internal static void Reset() { time = deltaTime = smoothDeltaTime = unscaledDeltaTime = realtimeSinceStartup = 0f; timeScale = 1f; frameCount = 0; }
+		internal static void Reset() { time = deltaTime = smoothDeltaTime = 0f; timeScale = 1f; }
 	}
 
 	/// <summary>Input as the host sets it for each frame.</summary>
@@ -116,10 +114,9 @@ namespace UnityEngine
 		public static bool HasKey(string key) { return values.ContainsKey(key); }
 		public static void SetInt(string key, int value) { Set(key, value.ToString(CultureInfo.InvariantCulture)); }
 		public static void SetFloat(string key, float value) { Set(key, value.ToString("R", CultureInfo.InvariantCulture)); }
-		public static void DeleteAll() { values.Clear(); Save(); }
 
 		static void Set(string key, string value) { values[key] = value; Save(); }
-		public static void Save()
+		static void Save()
 		{
 			if (file != null) File.WriteAllLines(file, values.Select(p => p.Key + "=" + p.Value));
 		}
