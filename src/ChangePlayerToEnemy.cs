@@ -72,6 +72,7 @@ public class ChangePlayerToEnemy : MonoBehaviour {
 				playerToConvert.GetComponent<Drag>().tileRef.tag = "Slot";
 				IncreaseEnemyCount();
 				Destroy(playerToConvert);
+				LevelManagement.GetInstance().DecreasePlayerCount();
                 _convertionStarted = false;
 			}
 			else

@@ -268,6 +268,7 @@ public class CharacterShifter : MonoBehaviour {
 				if (index >= tiles.Tiles.Count)
 				{
 					Destroy(player);
+					LevelManagement.GetInstance().DecreasePlayerCount();
 					shiftPlayer = false;
 					LevelManagement.GetInstance().Enemies_inField -= 1;
 					Destroy(this.gameObject);
@@ -281,6 +282,7 @@ public class CharacterShifter : MonoBehaviour {
 				if (index < 0)
 				{
 					Destroy(player);
+					LevelManagement.GetInstance().DecreasePlayerCount();
 					shiftPlayer = false;
 					LevelManagement.GetInstance().Enemies_inField -= 1;
 					Destroy(this.gameObject);
@@ -295,6 +297,7 @@ public class CharacterShifter : MonoBehaviour {
 				if(tiles.Tiles.IndexOf(player.GetComponent<Drag>().tileRef) % 9 == 0)
 				{
 					Destroy(player);
+					LevelManagement.GetInstance().DecreasePlayerCount();
 					shiftPlayer = false;
                     LevelManagement.GetInstance().Enemies_inField -= 1;
                     Destroy(this.gameObject);	

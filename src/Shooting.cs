@@ -333,7 +333,6 @@ public class Shooting : MonoBehaviour
 						collObj.GetComponent<Animator>().speed = 0;
 					}
 				}
-	            LevelManagement.GetInstance().DecreasePlayerCount();
 	            // Defrost is scheduled with 4.
 	            enMovementScript.CallDefrost(4);
 			}
