@@ -334,6 +334,20 @@ public class EnemyAbilityTests
 	}
 
 	[Fact]
+	public void FreezingShotsLeaveTheDefenderCountAndAConvertedDefenderLowersIt()
+	{
+		PowerUpTests.Level(4, 0, "Shooter:20", "Freezer:10", "Jelly:02");
+		LevelManagement lm = LevelManagement.GetInstance();
+		Assert.Equal(3, lm.currentPlayers_inField);
+		Until(() => GameObject.FindGameObjectsWithTag("Enemy").Any(e => e.GetComponent<EnemyMovement>().EnemyFreezed));
+		Play.Do("wait 1");
+		Assert.NotNull(Play.Find("Shooter(Clone)"));
+		Assert.Equal(3, lm.currentPlayers_inField);
+		Until(() => Play.Find("Shooter(Clone)") == null);
+		Assert.Equal(2, lm.currentPlayers_inField);
+	}
+
+	[Fact]
 	public void AThrowerLaunchesItsSidekickWhichHurtsDefendersOnTheWayBack()
 	{
 		PowerUpTests.Level(5, 0, "Shooter:20");
