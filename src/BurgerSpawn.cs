@@ -30,8 +30,12 @@ public class BurgerSpawn : MonoBehaviour {
 		 var length = GameObject.FindGameObjectsWithTag("Slot");
 		
 		var dragOffSet = new Vector3();
-		// Retries until a slot right of x = -0.32 is found; if there are no slots or none qualify,
-		// this never ends or throws.
+		// Retries until a slot right of x = -0.32 is found; with none such free, no burger is dropped.
+		if(!System.Array.Exists(length, slot => slot.transform.position.x > -0.32f))
+		{
+			Destroy(burgerSpawned);
+			return;
+		}
 		do
 		{
 			index = UnityEngine.Random.Range(0,length.Length);

@@ -664,10 +664,10 @@ public class EnemyMovement : MonoBehaviour {
 								gameObject.collider.enabled = false;
 								
 								
-								// For motion-detecting shooters, the target marker is reset to the
-								// entry point and the sight slot is cleared, so the next enemy can
-								// be targeted.
-								if(coll.gameObject.GetComponent<Shooting>().respPlayer.GetComponent<ShootingRange>()._detectByMotion){
+								// For motion-detecting shooters still standing, the target marker is
+								// reset to the entry point and the sight slot is cleared, so the next
+								// enemy can be targeted.
+								if(coll.gameObject.GetComponent<Shooting>().respPlayer != null && coll.gameObject.GetComponent<Shooting>().respPlayer.GetComponent<ShootingRange>()._detectByMotion){
 									coll.gameObject.GetComponent<Shooting>().respPlayer.GetComponent<ShootingRange>().detectByMotion_endPos.x = EntryCheckPoint.position.x;
 									coll.gameObject.GetComponent<Shooting>().respPlayer.GetComponent<ShootingRange>().enemyInSight = null ; // opening for other enemies to check in new wave
 								}
@@ -834,7 +834,8 @@ public class EnemyMovement : MonoBehaviour {
 						Vector3 slotPos;
 
 						// This teleports onto a random free slot, picking again until the slot's x
-						// position is greater than zero.
+						// position is greater than zero; with no such free slot it stays where it is.
+						if(System.Array.Exists(Slots, slot => slot.transform.position.x > 0f))
 						do {
 							index = Random.Range(0,Slots.Length);
 							transform.position = Slots[index].transform.position;
