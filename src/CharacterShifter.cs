@@ -117,10 +117,11 @@ public class CharacterShifter : MonoBehaviour {
 				{
 		            LevelManagement.GetInstance().Enemies_inField -= 1;
 					coll.gameObject.GetComponent<Animator>().SetTrigger("HoleDeath");
-					// Disabling the collider keeps later triggers from counting the same unit
-					// twice. The delays let the death and close animations play: 0.75 s for the
-					// unit and 1.03 s for the pit.
+					// Disabling the colliders keeps later triggers from counting the same unit
+					// twice and the closing pit from taking another. The delays let the death and
+					// close animations play: 0.75 s for the unit and 1.03 s for the pit.
 					coll.enabled = false;
+					this.gameObject.collider.enabled = false;
 					this.gameObject.GetComponent<Animator>().SetTrigger("HoleClose");
 					
 					if(coll.gameObject.GetComponent<Drag>().tileRef != null)
@@ -171,6 +172,7 @@ public class CharacterShifter : MonoBehaviour {
 		            LevelManagement.GetInstance().Enemies_inField -= 1;
 					coll.gameObject.GetComponent<Animator>().SetTrigger("HoleDeath");
 					coll.enabled = false;
+					this.gameObject.collider.enabled = false;
 					this.gameObject.GetComponent<Animator>().SetTrigger("HoleClose");
 					
 					if(coll.gameObject.GetComponent<Drag>().tileRef != null)
@@ -185,9 +187,10 @@ public class CharacterShifter : MonoBehaviour {
 				}
 				
 	        }
-			else
+			else if(!shiftPlayer && coll.gameObject.GetComponent<Drag>().tileRef != null)
 			{
-	            // Frees the pushed unit's tile and aims one DirectionNo step from it.
+	            // Frees the pushed unit's tile and aims one DirectionNo step from it. A unit with no
+	            // tile yet, or one met while another is still being pushed, is passed over.
 	            player = coll.gameObject;
 	            player.GetComponent<Drag>().tileRef.tag = "Slot";
 	            player.GetComponent<Drag>().tileRef.GetComponent<PlayerReference>().playerReference = null;
@@ -257,8 +260,8 @@ public class CharacterShifter : MonoBehaviour {
 
     /// <summary>
     /// Picks the next tile, or destroys the pushed unit and this enemy when the step leaves the
-    /// grid. The edge is past the end for TOP, below 0 for BOTTOM, and the first column (index a
-    /// multiple of 9) for LEFT.
+    /// grid. The edge is past the end for TOP, below 0 for BOTTOM, the first column (index a
+    /// multiple of 9) for LEFT and the last column for RIGHT.
     /// </summary>
     void CheckForEdge(int index)
     {
@@ -294,7 +297,8 @@ public class CharacterShifter : MonoBehaviour {
 				break;
 	        
 			case DIRECTIONS.LEFT:
-				if(tiles.Tiles.IndexOf(player.GetComponent<Drag>().tileRef) % 9 == 0)
+			case DIRECTIONS.RIGHT:
+				if(tiles.Tiles.IndexOf(player.GetComponent<Drag>().tileRef) % 9 == (DirectionNo < 0 ? 0 : 8))
 				{
 					Destroy(player);
 					LevelManagement.GetInstance().DecreasePlayerCount();
