@@ -34,9 +34,9 @@ public class ChangePlayerToEnemy : MonoBehaviour {
 		}
 		
 		
-		// The trigger and Invoke repeat every frame while conversion is pending, queuing several
-		// conversions; later ones find the player already destroyed and only reset the flag.
-		if(_convertionStarted)
+		// While conversion is pending, one conversion at a time is queued, beginTime after the
+		// attack starts.
+		if(_convertionStarted && !IsInvoking("ConvertToEnemyOnTouch"))
 		{
 			Parent.GetComponent<Animator>().SetTrigger("Attack");
 			Invoke("ConvertToEnemyOnTouch",beginTime);

@@ -50,7 +50,8 @@ public class NotificationScroll : MonoBehaviour {
         {
             textMesh.color = Color.red;
             BlinkText();
-            Invoke("Deactivate_BlinkText", 3f);
+            if (!IsInvoking("Deactivate_BlinkText"))
+                Invoke("Deactivate_BlinkText", 3f);
         }
         else
         {

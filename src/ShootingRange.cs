@@ -153,7 +153,8 @@ public class ShootingRange : MonoBehaviour {
 			} else { //freezing the character i..e.. deactivating the all the functions, for few secs!!
 				//setting the animator to it's inital speed!!
 				//we should not stop the animator as it may cause some glitches in the animation playback
-				Invoke("DeactivateFreeze", 5f);
+				if (!IsInvoking("DeactivateFreeze"))
+					Invoke("DeactivateFreeze", 5f);
 			}
 		}
 
@@ -474,6 +475,11 @@ public class ShootingRange : MonoBehaviour {
 		
 		switch (Bullet.GetComponent<Shooting>().style) {
 		case shootingStyle.Projectile:
+			//no enemy to arc at: no bullet
+			if (enemyInSight == null) {
+				Destroy(Bullet);
+				break;
+			}
 			BulletShootingScript.startPos = parentObject.transform.position;
 			BulletShootingScript.endPosTransform = enemyInSight.transform;
 			//end point becomes the position of the enemy
