@@ -60,8 +60,8 @@ public class AutoFader : MonoBehaviour {
 				//We load the Level.
 				Application.LoadLevel (LevelName);
 
-				//If the level has loaded then we do the next thing. fadeout.
-				if(Application.loadedLevelName == LevelName){
+				//The load happens at the end of this frame; if the level can load, we do the next thing, fadeout, so it is asked for once.
+				if(Application.CanStreamedLevelBeLoaded(LevelName)){
 					//The load level has been done.
 					loadLevelDone = true;
 				}

@@ -120,8 +120,8 @@ public class CharacterProperties : MonoBehaviour {
 			Vector3 boxSize = BreatheFire_forDragon.GetComponent<BoxCollider>().size;
 			Vector3 boxCenter = BreatheFire_forDragon.GetComponent<BoxCollider>().center;
 			
-			// The fire collider width is a third of the sprite's texture rect x.
-			boxSize.x = BreatheFire_forDragon.GetComponent<SpriteRenderer>().sprite.textureRect.x/3;
+			// The fire collider width is a third of the sprite's texture rect width.
+			boxSize.x = BreatheFire_forDragon.GetComponent<SpriteRenderer>().sprite.textureRect.width/3;
 
 			// The centre is only moved when the collider was off centre when the fire was enabled,
 			// keeping it anchored at one edge.

@@ -113,6 +113,8 @@ public class ObstacleSlicer : MonoBehaviour {
 
         if (transform.position.y < DestroyPoint)
         {
+            // The fall ends here, so the blast below happens once.
+            hasGravity = false;
             _gravity = 0;
             LevelManagement.GetInstance().Bombs_In_Field = false;
             CharAudioObj.PlaySound(CharAudioObj.DropBombBlastSound, CharAudioObj.DropBombBlastVolume, false);
