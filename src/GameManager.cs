@@ -273,12 +273,9 @@ public class GameManager {
 	public void MusicVolume(float vol){
 		for(int ctr = 0; ctr < musicSourceStore.Length; ctr++)
 		{ 	
-			// A source is only lowered, never raised past its authored volume, so a saved 1.0
-			// leaves every source as authored.
-			if(vol <= ActualMusicVols[ctr])
-			{
-				musicSourceStore[ctr].volume = vol;
-			}
+			// A source follows the setting but never rises past its authored volume, so a saved
+			// 1.0 leaves every source as authored.
+			musicSourceStore[ctr].volume = Mathf.Min(vol, ActualMusicVols[ctr]);
 		}
 	}
 	

@@ -64,14 +64,10 @@ public class Slider : MonoBehaviour
 			pos.z=0;
 			StartPt=pos.x;
 			
-			// The knob only moves while value is strictly between 0 and 1, so once it hits 0 or 1
-			// it stays pinned.
-			if(value<1 && value>0)
-			{
-				Vector3 position=transform.position;
-				position.x=Mathf.Clamp(pos.x,MinPt,MaxPt);
-				transform.position=position;
-			}
+			// The knob follows the pointer between its two ends.
+			Vector3 position=transform.position;
+			position.x=Mathf.Clamp(pos.x,MinPt,MaxPt);
+			transform.position=position;
 			
 			// Volume grows linearly from the centre point, e.g. 2 units right of it with factor
 			// 0.25 gives 0.5.
