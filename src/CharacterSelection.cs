@@ -67,9 +67,9 @@ public class CharacterSelection : MonoBehaviour {
 
 			//-------------
 			
+			// The view rect is a fraction of the screen already, so it stays as it is at any height.
 			float convertPercent = maskingCam.camera.rect.y;
-			convertPercent = ((maskingCam.camera.rect.y / 768) * 100);
-			convertValue = ((convertPercent / 100) * Screen.height );
+			convertValue = convertPercent;
 			Rect prevRect = maskingCam.camera.rect;
 			prevRect.y = convertValue;
 			maskingCam.camera.rect = prevRect;

@@ -11,9 +11,11 @@ public class EnemyCount : MonoBehaviour
 	// Use this for initialization
 	void Start () 
     {
+        // Counted afresh each start, so a value kept from edit mode is not added to.
+        ChildCount = 0;
         for(int i = 0; i < transform.childCount; i++)
         {
-            // Adds grandchildren only; Start adds to whatever value the field already holds.
+            // Adds grandchildren only.
             ChildCount += transform.GetChild(i).childCount;
         }
 	}

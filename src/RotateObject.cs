@@ -23,21 +23,18 @@ public class RotateObject : MonoBehaviour
 	{
 	}
 	
-	// Update is called once per frame
+	// Update is called once per frame; the mouse is read here, since a frame may have no physics step
 	void Update ()
-	{
-		
-	}
-	
-	void FixedUpdate()
 	{
 		if(_slide_n_Rotate)
 			SlideToRotate();
 		if(manualRotation)
-		{
 			RotateManually();
-		}
-		else
+	}
+	
+	void FixedUpdate()
+	{
+		if(!manualRotation)
 		{
 			if(rotateNow)
 		   		RotateWheel();
@@ -89,7 +86,8 @@ public class RotateObject : MonoBehaviour
 	
 	void OnMouseUpAsButton()
 	{
-		if(!rotateNow)
+		// A manual wheel turns only by dragging, so a click leaves rotateNow clear for the next drag.
+		if(!rotateNow && !manualRotation)
 		{
 			targetRotation=Quaternion.Euler(new Vector3(0,0,transform.rotation.eulerAngles.z+angleOfRotation));
 			rotateNow=true;
