@@ -532,8 +532,10 @@ public class AllButtons : MonoBehaviour {
 			
 			
 			
-			if(TempColor.a <= 0.0f)
+			// The ease only nears zero, so it ends once the flash is out of sight.
+			if(TempColor.a <= 0.01f)
 			{
+				TempColor.a = 0;
 				reduceAlpha = false;
 			}
 			

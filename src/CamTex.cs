@@ -12,6 +12,19 @@ public class CamTex : MonoBehaviour {
         renderer.material.mainTexture = camTexture;
         camTexture.Play();
     }
+
+    // The feed holds the device only while this is enabled.
+    void OnEnable()
+    {
+        if (camTexture != null)
+            camTexture.Play();
+    }
+
+    void OnDisable()
+    {
+        if (camTexture != null)
+            camTexture.Stop();
+    }
 	
 	
     void Update()

@@ -31,6 +31,7 @@ public class ReviveButtonText : MonoBehaviour
 			}
 			else
 			{
+				guiText.enabled=true;
 				guiText.color=_guiColor_Off;
 			}
 		}

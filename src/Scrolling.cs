@@ -7,6 +7,7 @@ using UnityEngine;
 public class Scrolling : MonoBehaviour {
 
 	public float Speed;
+	float startSpeed;
 	public Transform finalPostion;
 	public Transform Startingpoint;
 	public float MaxPt;
@@ -59,6 +60,7 @@ public class Scrolling : MonoBehaviour {
 		midPt.y += 0.15f;
 		// Settle speed with no touch, e.g. Smooth 5 gives 0.25 units per second.
 		HalfSmooth = Smooth/20 ;
+		startSpeed = Speed;
 		halfScaleFactor = 1;
 	}
 	
@@ -73,12 +75,13 @@ public class Scrolling : MonoBehaviour {
 
 		if(Input.touchCount > 0)
 		{
-			// Began and Stationary both reset the anchor, so a swipe is measured only from where
-			// the finger last rested.
+			// Began and Stationary both reset the anchor and the speed, so a swipe is measured
+			// only from where the finger last rested.
 			if( Input.touches[0].phase == TouchPhase.Began || Input.touches[0].phase == TouchPhase.Stationary )
 			{
 				fp = Input.touches[0].position;
 				lp = Input.touches[0].position;
+				Speed = startSpeed;
 			}
 			else if(Input.touches[0].phase == TouchPhase.Moved)
 			{
@@ -106,9 +109,9 @@ public class Scrolling : MonoBehaviour {
 						}
 						else
 						{
-							// Step grows with Speed, which rises 0.15 per moved frame and is never
-							// reset, so long swipes accelerate; e.g. Speed 0, Smooth 5 steps 0.005
-							// units.
+							// Step grows with Speed, which rises 0.15 per moved frame until the
+							// finger rests or lifts, so long swipes accelerate; e.g. Speed 0,
+							// Smooth 5 steps 0.005 units.
 							transform.position = Vector2.MoveTowards(transform.position,Startingpoint.transform.position, (Speed+Smooth)*.001f);
 							Speed  = Speed+.15f;
 						}

@@ -52,7 +52,7 @@ public class tiles : MonoBehaviour {
 		// IndexOutOfRangeException.
 		MAXCol = j_obj.GetField("PATTERN")[0].list.Count; 
 
-		print (j_obj.GetField ("PATTERN") [3].list.Count);
+		print (j_obj.GetField ("PATTERN") [MAXRow - 1].list.Count);
 		
 		//Sets the Dimentions of our Grid
 		blocks = new int[MAXRow, MAXCol];
