@@ -374,13 +374,18 @@ public class EnemyAbilityTests
 		PowerUpTests.Level(7, 0, "Shooter:24");
 		CharacterProperties shooter = Play.Find("Shooter(Clone)").GetComponent<CharacterProperties>();
 		Until(() => shooter.isFreezed, 30f);
+		float frozenAt = Time.time;
 		Assert.NotNull(Play.Find("OnionBlast(Clone)"));
 		Assert.Equal(0f, shooter.GetComponent<Animator>().speed);
 		// A frozen defender takes no chilli.
 		Play.Do("drag ChilliIcon Shooter(Clone)");
 		Assert.Equal(2, GameManager.GetInstance()._TotalChillies);
-		Play.Do("wait 5.5");
-		Assert.False(shooter.isFreezed);
+		Until(() => !shooter.isFreezed, 6f);
+		Assert.InRange(Time.time - frozenAt, 4.8f, 5.3f);
+		// The next spit freezes it again for the whole while; the first freeze's end does not cut it short.
+		Until(() => shooter.isFreezed, 5f);
+		Play.Do("wait 2");
+		Assert.True(shooter.isFreezed);
 	}
 }
 
