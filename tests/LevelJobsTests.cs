@@ -178,6 +178,11 @@ public class LevelJobsTests
 		Play.Do("wait 4");
 		Assert.False(NotificationScroll.isBlinkText);
 		Assert.Equal(GM._EnemyPassed + " Enemies Crossed; Damage Limited To " + (3 - GM._EnemyPassed), Text("NotificationText"));
+		// The next pass blinks for its own 3 s.
+		int passed = GM._EnemyPassed;
+		while (GM._EnemyPassed == passed) Play.Do("wait 0.1");
+		Play.Do("wait 2");
+		Assert.True(NotificationScroll.isBlinkText);
 		Play.Do("wait 20");
 		Assert.Equal(GAMESTATES.GameOver, GM.getGameState());
 		Assert.False(GM.isGameWin);
