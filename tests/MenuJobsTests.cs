@@ -234,6 +234,12 @@ public class MenuJobsTests
 		Assert.Equal("TestTune", tune.clip.name);
 		Play.Do("wait 3.1");
 		Assert.Equal("Menu", Application.loadedLevelName);
+
+		// Raised to the top again, the tune goes back up to its own volume and no higher.
+		Play.Do("tap Setting", "drag 512,499 900,499");
+		Assert.Equal(2f, Play.Find("Music").transform.position.x, 3);
+		Assert.Equal(1f, PlayerPrefs.GetFloat("MusicVol", 0f), 3);
+		Assert.Equal(0.8f, Play.Find("MenuTune").GetComponent<AudioSource>().volume, 3);
 	}
 
 	[Fact]
