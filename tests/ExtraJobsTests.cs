@@ -73,6 +73,10 @@ public class SceneHelperTests
 		Assert.Equal(315f, Play.Find("Knob").transform.rotation.eulerAngles.z, 1);
 		Play.Do("drag Dial Sign");
 		Assert.NotEqual(0f, Play.Find("Dial").transform.rotation.eulerAngles.z);
+		// A click on the dial leaves it free for the next drag.
+		float dial = Play.Find("Dial").transform.rotation.eulerAngles.z;
+		Play.Do("tap Dial", "drag Dial Sign");
+		Assert.NotEqual(dial, Play.Find("Dial").transform.rotation.eulerAngles.z, 1);
 
 		// A leftward swipe centres the third card and leaves only its face usable; a downward one rolls the credits.
 		Play.Do("drag Card1 Card0", "wait 3");
@@ -94,8 +98,13 @@ public class SceneHelperTests
 
 		// The fader darkens, loads the scene asked for, then clears; it and the music are kept.
 		AutoFader.LoadLevel("Sound");
-		Play.Do("wait 3");
+		while (Application.loadedLevelName != "Sound") Host.Frame();
+		// Loaded once: the scene's objects are not built a second time.
+		GameObject soundTest = Play.Find("SoundTest");
+		Play.Do("wait 0.5");
+		Assert.Same(soundTest, Play.Find("SoundTest"));
 		Assert.Equal("Sound", Application.loadedLevelName);
+		Play.Do("wait 1");
 		Assert.False(AutoFader.startLoadingLevel);
 		Assert.True(Play.Find("Fader").GetComponent<SpriteRenderer>().color.a < 0.02f);
 		Assert.NotNull(Play.Find("Jingle"));
