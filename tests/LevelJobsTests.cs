@@ -86,6 +86,12 @@ public class LevelJobsTests
 		Play.Do("tap Burger(Clone)", "wait 2");
 		Assert.Equal(11, GM._TotalBurgers);
 		Assert.Equal(" 11", Text("BurgerCount"));
+		// With every slot taken, no burger drops and nothing fails.
+		foreach (GameObject slot in tiles.Tiles) slot.tag = "slot_occupied";
+		int burgers = GameObject.FindGameObjectsWithTag("Burger").Length;
+		string log = ExtraJobsTests.Output(() => Play.Do("wait 9"));
+		Assert.DoesNotContain("Exception", log);
+		Assert.True(GameObject.FindGameObjectsWithTag("Burger").Length <= burgers);
 
 		Begin("Shooter", "Boomer", "Lobber", "GamePlay2", 1);
 		GameObject grabbed = null;
