@@ -340,6 +340,12 @@ public class EnemyAbilityTests
 		Assert.Equal("Slot", Play.Find("20").tag);
 		Assert.Equal(total + 1, LevelManagement.GetInstance().totalEnemies);
 		Assert.Contains(GameObject.FindGameObjectsWithTag("Enemy"), e => e.name.EndsWith("(Clone)") && Math.Abs(e.transform.position.x - Play.Find("20").transform.position.x) < 1f);
+
+		// The next defender it reaches right after a conversion still gets the whole delay.
+		PowerUpTests.Level(4, 0, "Shooter:21", "Boomer:20");
+		Until(() => Play.Find("Shooter(Clone)") == null, 30f);
+		Play.Do("wait 1.2");
+		Assert.NotNull(Play.Find("Boomer(Clone)"));
 	}
 
 	[Fact]
