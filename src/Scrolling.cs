@@ -110,8 +110,8 @@ public class Scrolling : MonoBehaviour {
 						else
 						{
 							// Step grows with Speed, which rises 0.15 per moved frame until the
-							// finger rests or lifts, so long swipes accelerate; e.g. Speed 0,
-							// Smooth 5 steps 0.005 units.
+							// finger rests or a new touch begins, so long swipes accelerate; e.g.
+							// Speed 0, Smooth 5 steps 0.005 units.
 							transform.position = Vector2.MoveTowards(transform.position,Startingpoint.transform.position, (Speed+Smooth)*.001f);
 							Speed  = Speed+.15f;
 						}
