@@ -58,8 +58,8 @@ public class BurgerSpawn : MonoBehaviour {
 		float newHeight;
 		var temp = new Vector3();
 		
-		newWidth = charTransform.localScale.x/1024*100;
-		newHeight = charTransform.localScale.y/768*100;
+		newWidth = charTransform.localScale.x/GameManager.MAX_WIDTH*100;
+		newHeight = charTransform.localScale.y/GameManager.MAX_HEIGHT*100;
 		
 		temp = charTransform.localScale;
 		

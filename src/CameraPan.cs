@@ -25,7 +25,7 @@ public class CameraPan : MonoBehaviour {
 		// EndPoint_X is authored against a 1024-wide layout and rescaled to screen pixels here,
 		// e.g. 512 on a 2048-wide screen becomes 1024.
 		float convertValueX = EndPoint_X;
-		float convertPercentX = ((EndPoint_X / 1024) * 100);
+		float convertPercentX = ((EndPoint_X / GameManager.MAX_WIDTH) * 100);
 		convertValueX = ((convertPercentX / 100) * Screen.width );
 		EndPoint_X = convertValueX;
 

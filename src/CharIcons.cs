@@ -358,8 +358,8 @@ public class CharIcons : MonoBehaviour {
 	{
 		float x, y;
 
-		x = (charTransform.localScale.x/1024)*100;
-		y = (charTransform.localScale.y/768)*100;
+		x = (charTransform.localScale.x/GameManager.MAX_WIDTH)*100;
+		y = (charTransform.localScale.y/GameManager.MAX_HEIGHT)*100;
 		
 		Vector3 Objsize = charTransform.localScale;
 

@@ -60,7 +60,7 @@ public class CharacterSelection : MonoBehaviour {
 			
 			// Orthographic size scales with screen height, e.g. 5 on a 1536-high screen becomes
 			// 10.
-			float convertPercentY = ((maskingCam.camera.orthographicSize / 768) * 100);
+			float convertPercentY = ((maskingCam.camera.orthographicSize / GameManager.MAX_HEIGHT) * 100);
 			convertValue = ((convertPercentY / 100) * Screen.height );
 		
 			maskingCam.camera.orthographicSize = convertValue;
@@ -88,14 +88,14 @@ public class CharacterSelection : MonoBehaviour {
 
 
 		Vector3 prevFixPoint = initFixPointPos;
-		float convertPercentFixPointX = ((initFixPointPos.x / 1024) * 100);
-		float convertPercentFixPointY = ((initFixPointPos.y / 768) * 100);
+		float convertPercentFixPointX = ((initFixPointPos.x / GameManager.MAX_WIDTH) * 100);
+		float convertPercentFixPointY = ((initFixPointPos.y / GameManager.MAX_HEIGHT) * 100);
 		prevFixPoint.x = ((convertPercentFixPointX / 100) * Screen.width );
 		prevFixPoint.y = ((convertPercentFixPointY / 100) * Screen.height );
 
 		initFixPointPos = prevFixPoint;
 
-		float convertSpacing  = ((spacing / 768) * 100);
+		float convertSpacing  = ((spacing / GameManager.MAX_HEIGHT) * 100);
 		spacing = ((convertSpacing / 100) * Screen.height );
 		
 
@@ -346,8 +346,8 @@ public class CharacterSelection : MonoBehaviour {
 		
 		//icons sizes will be changed as per resolution		  
 		
-		float convertPercentX = ((iconSize.x / 1024) * 100);
-		float convertPercentY =((iconSize.y / 768) * 100);
+		float convertPercentX = ((iconSize.x / GameManager.MAX_WIDTH) * 100);
+		float convertPercentY =((iconSize.y / GameManager.MAX_HEIGHT) * 100);
 		// Icon scale follows screen height only, giving equal x and y, e.g. 1 on a 1536-high
 		// screen becomes 2.
 		prevIcon.x = prevIcon.y = ((convertPercentY / 100) * Screen.height );

@@ -43,11 +43,11 @@ public class CharacterShifter : MonoBehaviour {
         // Converts -12.5 from 1024-wide reference units into screen units, e.g. about -23.4 at
         // 1920 width. Speed is scaled the same way.
         endZone = -12.5f;
-        float Percentage_posX = (endZone / 1024) * 100.0f;
+        float Percentage_posX = (endZone / GameManager.MAX_WIDTH) * 100.0f;
         endZone = (Percentage_posX / 100) * Screen.width;
 
 
-        float Percentage_Speed = (speed / 1024) * 100.0f;
+        float Percentage_Speed = (speed / GameManager.MAX_WIDTH) * 100.0f;
         speed = (Percentage_Speed / 100) * Screen.width;
         
     }

@@ -105,8 +105,8 @@ public class CharactersUnlockedNotification : MonoBehaviour {
 	/// </summary>
 	void SetTextSize(GUIText guiText)
 	{
-		float x = (guiText.pixelOffset.x/1024)*100;
-		float y = (guiText.pixelOffset.y/768)*100;
+		float x = (guiText.pixelOffset.x/GameManager.MAX_WIDTH)*100;
+		float y = (guiText.pixelOffset.y/GameManager.MAX_HEIGHT)*100;
 		
 		Vector2 Objsize = guiText.pixelOffset;
 		Objsize.x = ((x / 100) * Screen.width);

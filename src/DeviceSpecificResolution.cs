@@ -32,15 +32,15 @@ public class DeviceSpecificResolution : MonoBehaviour {
 			x = xpos_foriphone5;
 			y = ypos_foriphone5;
 			
-			float test_x = (x / 1024)*100;
-			float test_y = (y / 768)*100;
+			float test_x = (x / GameManager.MAX_WIDTH)*100;
+			float test_y = (y / GameManager.MAX_HEIGHT)*100;
 
 			width = xsize_foriphone5;
 			height = ysize_foriphone5;
 
 
-			float test_w = (width/ 1024)*100;
-			float test_h = (height / 768)*100;
+			float test_w = (width/ GameManager.MAX_WIDTH)*100;
+			float test_h = (height / GameManager.MAX_HEIGHT)*100;
 
 			Vector3 Objsize = Planes [i].transform.localPosition;
 			Objsize.x = ((test_x / 100) * Screen.width);
@@ -87,8 +87,8 @@ public class DeviceSpecificResolution : MonoBehaviour {
 				x = xpos_foriphone5;
 				y = ypos_foriphone5;
 				
-				float test_x = (x / 1024)*100;
-				float test_y = (y / 768)*100;
+				float test_x = (x / GameManager.MAX_WIDTH)*100;
+				float test_y = (y / GameManager.MAX_HEIGHT)*100;
 				
 				Vector3 Objsize = Planes_OnlyPosShift [i].transform.localPosition;
 				Objsize.x = ((test_x / 100) * Screen.width);

@@ -105,8 +105,8 @@ public class DropBomb : MonoBehaviour
         float lWidth, lHeight;
         // Scale is read as a share of a 1024x768 layout; e.g. x=512 gives 50, so 50% of the
         // current screen width.
-        lWidth = charTransform.localScale.x / 1024 * 100;
-        lHeight = charTransform.localScale.y / 768 * 100;
+        lWidth = charTransform.localScale.x / GameManager.MAX_WIDTH * 100;
+        lHeight = charTransform.localScale.y / GameManager.MAX_HEIGHT * 100;
         Vector3 curr = charTransform.localScale;
 
         if (charTransform.localScale.x == charTransform.localScale.y)

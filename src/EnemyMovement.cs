@@ -42,7 +42,7 @@ public class EnemyMovement : MonoBehaviour {
 		endZone = -8.5f;
 		// The edge position is scaled from a 1024-pixel reference width, so it becomes -8.5 *
 		// Screen.width / 1024. For example, a 2048-wide screen gives an endZone of -17.
-		float Calc = (endZone / 1024.0f) * 100;
+		float Calc = (endZone / GameManager.MAX_WIDTH) * 100;
 		endZone = (Calc / 100.0f) * Screen.width ;
 
 		// Enemies on the left layer stay visible. All others are fully transparent until something

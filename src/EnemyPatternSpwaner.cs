@@ -33,8 +33,8 @@ public class EnemyPatternSpwaner : MonoBehaviour {
 				Vector3 Pos = transform.position;
 				Pos.z = _Zoffset;
 		
-				float Percentage_posX = (transform.position.x / 1024) * 100.0f;
-				float Percentage_posY = (transform.position.y / 768) * 100.0f;
+				float Percentage_posX = (transform.position.x / GameManager.MAX_WIDTH) * 100.0f;
+				float Percentage_posY = (transform.position.y / GameManager.MAX_HEIGHT) * 100.0f;
 		
 				intPosX = (Percentage_posX / 100) * Screen.width;
 				intPosY = (Percentage_posY / 100) * Screen.height;

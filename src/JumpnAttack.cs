@@ -42,7 +42,7 @@ public class JumpnAttack : MonoBehaviour {
         // Converts -1.5 from reference units into screen units. Throws happen only while the
         // parent is right of this.
         LimitOffset = -1.50f;
-        float Percentage_posX = (LimitOffset / 1024) * 100.0f;
+        float Percentage_posX = (LimitOffset / GameManager.MAX_WIDTH) * 100.0f;
         LimitOffset = (Percentage_posX / 100) * Screen.width;
 
         leftFlip = new Vector3(1.25f, 1.25f, 1);

@@ -74,8 +74,8 @@ public class MessageBoard : MonoBehaviour
 
 	private void SetTextSize(GUIText guiText)
 	{
-		float valueInPercent = guiText.pixelOffset.x / 1024f * 100;
-		float valueInpercent2 = guiText.pixelOffset.y / 768f * 100;
+		float valueInPercent = guiText.pixelOffset.x / GameManager.MAX_WIDTH * 100;
+		float valueInpercent2 = guiText.pixelOffset.y / GameManager.MAX_HEIGHT * 100;
 
 		Vector2 pixelOffset = guiText.pixelOffset;
 		pixelOffset.x = (valueInPercent / 100) * Screen.width;

@@ -61,8 +61,8 @@ public class ReviveButtonText : MonoBehaviour
 	{
 		// Treats the offset as authored for a 1024x768 screen and rescales it, e.g. x 512 on a
 		// 2048-wide screen becomes 1024.
-		float width=guiText.pixelOffset.x/1024*100;
-		float height=guiText.pixelOffset.y/768*100;
+		float width=guiText.pixelOffset.x/GameManager.MAX_WIDTH*100;
+		float height=guiText.pixelOffset.y/GameManager.MAX_HEIGHT*100;
 		Vector2 pixelOffset=guiText.pixelOffset;
 		
 		pixelOffset.x=width/100*Screen.width;

@@ -99,10 +99,10 @@ public class ShiftSoldier3 : MonoBehaviour
 	{
 		// The bounds are authored for a 768-high screen, e.g. 384 becomes 540 on 1080. Calling
 		// this twice rescales them again.
-		float height=maxY_up/768*100;
+		float height=maxY_up/GameManager.MAX_HEIGHT*100;
 		maxY_up=height/100*Screen.height;
 		
-		height=maxY_down/768*100;
+		height=maxY_down/GameManager.MAX_HEIGHT*100;
 		maxY_down=height/100*Screen.height;
 	}
 }

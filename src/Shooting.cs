@@ -52,7 +52,7 @@ public class Shooting : MonoBehaviour
 	void Awake ()
 	{
 		//For IPAD
-		float DestroyPtInPercent = DestroyPoint/1024 * 100;
+		float DestroyPtInPercent = DestroyPoint/GameManager.MAX_WIDTH * 100;
 		// Keeps the same screen fraction, e.g. 12/1024 of a 2048 width gives 24. Screen.width is
 		// pixels while it is compared to world x.
 		DestroyPoint = (DestroyPtInPercent/100) * Screen.width;

@@ -46,7 +46,7 @@ public class ShootingRange : MonoBehaviour {
 	
 	void Awake() {
 		//This convertes the degree of Destroy point to width so that it will be device resolution independent
-		float _DestroyPoint = (DestroyPoint / 1024) * 100;
+		float _DestroyPoint = (DestroyPoint / GameManager.MAX_WIDTH) * 100;
 		DestroyPoint = ((_DestroyPoint / 100) * Screen.width);
 	}
 	

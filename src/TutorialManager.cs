@@ -47,8 +47,8 @@ public class TutorialManager : MonoBehaviour
             offsetY = 6.6f;
             // The offsets are authored for 1024x768 and scaled to the screen. On 2048x1536, 0.44
             // becomes 0.88 and 6.6 becomes 13.2.
-            float valueInPercent = offsetX / 1024f * 100;
-            float valueInpercent2 = offsetY / 768f * 100;
+            float valueInPercent = offsetX / GameManager.MAX_WIDTH * 100;
+            float valueInpercent2 = offsetY / GameManager.MAX_HEIGHT * 100;
             offsetX = valueInPercent / 100 * Screen.width;
             offsetY = valueInpercent2 / 100 * Screen.height;
             tutorialPart = TUTORIAL_PART.PART_COLLECTBURGER;

@@ -37,14 +37,14 @@ public class main : MonoBehaviour
 
 		// orthographicSize is treated as authored for a 768-pixel-high screen. A size of 5 at 1536
 		// pixels becomes 10.
-		float valueInPercent = Camera.main.orthographicSize / 768f *100;
+		float valueInPercent = Camera.main.orthographicSize / GameManager.MAX_HEIGHT *100;
 		Camera.main.orthographicSize = (valueInPercent / 100) * Screen.height;
 
-		float valueInPercent1 = guiCam.orthographicSize / 768f * 100;
+		float valueInPercent1 = guiCam.orthographicSize / GameManager.MAX_HEIGHT * 100;
 		guiCam.orthographicSize = (valueInPercent1 / 100) * Screen.height;
 		if(notificationCam != null)
 		{
-			float valueInPercent2 = notificationCam.orthographicSize / 768f * 100;
+			float valueInPercent2 = notificationCam.orthographicSize / GameManager.MAX_HEIGHT * 100;
 			notificationCam.orthographicSize = (valueInPercent2 / 100) * Screen.height;
 		}
 
@@ -162,13 +162,13 @@ public class main : MonoBehaviour
 	/// </summary>
 	private Rect SetResSpecificRect(Rect rectangle)
 	{
-		float valueInPercent = rectangle.x / 1024f * 100;
-		float valueInpercent2 = rectangle.y / 768f * 100;
+		float valueInPercent = rectangle.x / GameManager.MAX_WIDTH * 100;
+		float valueInpercent2 = rectangle.y / GameManager.MAX_HEIGHT * 100;
 		rectangle.x = (valueInPercent / 100) * Screen.width;
 		rectangle.y = (valueInpercent2 / 100) * Screen.height;
 		
-		valueInPercent = rectangle.width / 1024f * 100;
-		valueInpercent2 = rectangle.height / 768f * 100;
+		valueInPercent = rectangle.width / GameManager.MAX_WIDTH * 100;
+		valueInpercent2 = rectangle.height / GameManager.MAX_HEIGHT * 100;
 		rectangle.width = (valueInPercent / 100) * Screen.width;
 		rectangle.height = (valueInpercent2 / 100) * Screen.height;
 		return rectangle;

@@ -107,8 +107,8 @@ public class tiles : MonoBehaviour {
 	/// </summary>
 	public void SetInitPos()
 	{
-		float intPer_Xpos =(intPosX /1024)*100; 
-		float intPer_Ypos =(intPosY /768)*100; 
+		float intPer_Xpos =(intPosX /GameManager.MAX_WIDTH)*100; 
+		float intPer_Ypos =(intPosY /GameManager.MAX_HEIGHT)*100; 
 		
 		intPosX = (intPer_Xpos/100)*Screen.width;
 		intPosY = (intPer_Ypos/100)*Screen.height;
@@ -120,8 +120,8 @@ public class tiles : MonoBehaviour {
 	/// </summary>
 	public void SetSize(Transform charTransform)
 	{
-		float intPerX =(charTransform.localScale.x /1024)*100; 
-		float intPerY =(charTransform.localScale.y /768)*100; 
+		float intPerX =(charTransform.localScale.x /GameManager.MAX_WIDTH)*100; 
+		float intPerY =(charTransform.localScale.y /GameManager.MAX_HEIGHT)*100; 
 
 		if(charTransform.localScale.x == charTransform.localScale.y)
 		{
