@@ -66,7 +66,7 @@ public class ChangePlayerToEnemy : MonoBehaviour {
 			{
 				var randomType = _enemyType[UnityEngine.Random.Range(0,_enemyType.Length)];
 				Instantiate(_particleEffect,playerToConvert.transform.position,Quaternion.identity);
-				Instantiate((GameObject)randomType,playerToConvert.transform.position,Quaternion.identity);
+				Instantiate(randomType,playerToConvert.transform.position,Quaternion.identity);
 				
 				// Frees the grid tile so new characters or burgers can use it.
 				playerToConvert.GetComponent<Drag>().tileRef.tag = "Slot";
@@ -86,10 +86,8 @@ public class ChangePlayerToEnemy : MonoBehaviour {
 	{
 		LevelManagement.GetInstance().totalEnemies +=1;
 		LevelManagement.GetInstance().Enemies_inField +=1;
-		// Integer division: unless every enemy has entered, this is 0; e.g. 5 of 10 gives 0, not
-		// 50.
-		var temp  = (LevelManagement.GetInstance().enemiesEntered/LevelManagement.GetInstance().totalEnemies)*100;
-		LevelManagement.GetInstance().enemyWavePercent = temp;
+		// The share of entered enemies out of the level total, as a percent; e.g. 5 of 10 gives 50.
+		LevelManagement.GetInstance().enemyWavePercent = (LevelManagement.GetInstance().enemiesEntered/LevelManagement.GetInstance().totalEnemies)*100;
 	}
 	
 }

@@ -123,7 +123,7 @@ public class CharIcons : MonoBehaviour {
 				{
 					// The pointer must move more than 20 pixels before it counts as a drag, so a
 					// plain click does not spawn a dragged copy.
-					if(Vector2.Distance(startPos, (Vector2)Input.mousePosition) > 20)
+					if(Vector2.Distance(startPos, Input.mousePosition) > 20)
 					{
 						placingState = PLACING_STATE.IS_DRAGGED;
 					

@@ -42,8 +42,8 @@ public class EnemyMovement : MonoBehaviour {
 		endZone = -8.5f;
 		// The edge position is scaled from a 1024-pixel reference width, so it becomes -8.5 *
 		// Screen.width / 1024. For example, a 2048-wide screen gives an endZone of -17.
-		float Calc = (endZone / GameManager.MAX_WIDTH) * 100;
-		endZone = (Calc / 100.0f) * Screen.width ;
+		float Percentage_posX = (endZone / GameManager.MAX_WIDTH) * 100;
+		endZone = (Percentage_posX / 100.0f) * Screen.width ;
 
 		// Enemies on the left layer stay visible. All others are fully transparent until something
 		// fades them.
@@ -149,7 +149,7 @@ public class EnemyMovement : MonoBehaviour {
 							if(playerAnim!=null && characterPro.propObj.health > 0){
 								// This is the defender's remaining health as a percentage for its
 								// animator. For example, 30 health out of 120 total gives 25.
-								float healthper = float.Parse(characterPro.propObj.health.ToString()) / float.Parse(characterPro.Totalhealth.ToString()) * 100;
+								float healthper = characterPro.propObj.health / characterPro.Totalhealth * 100;
 							playerAnim.SetFloat("Health",healthper);
 							}
 							enimAnim.SetTrigger ( "Attack" );   //attacking animation condition goes here
@@ -825,12 +825,10 @@ public class EnemyMovement : MonoBehaviour {
 						
 						// This publishes how far the wave has progressed as the share of entered
 						// enemies out of the level total, times 100.
-						float Calc1 = LevelManagement.GetInstance().enemiesEntered/LevelManagement.GetInstance().totalEnemies*100;
-						
-						LevelManagement.GetInstance().enemyWavePercent = Calc1;
+						LevelManagement.GetInstance().enemyWavePercent = LevelManagement.GetInstance().enemiesEntered/LevelManagement.GetInstance().totalEnemies*100;
 					
 					if(gameObject.name == "MAGICIAN(Clone)"){
-						GameObject[] Slots = GameObject.FindGameObjectsWithTag(("Slot"));
+						GameObject[] Slots = GameObject.FindGameObjectsWithTag("Slot");
 						Vector3 slotPos;
 
 						// This teleports onto a random free slot, picking again until the slot's x

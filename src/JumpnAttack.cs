@@ -184,7 +184,7 @@ public class JumpnAttack : MonoBehaviour {
                     if (anim != null && playerProperties.propObj.health > 0)
                     {
                         // Health as a percentage for the animator, e.g. 30 of 120 gives 25.
-                        float Percent = ((float.Parse(playerProperties.propObj.health.ToString()) / float.Parse(playerProperties.Totalhealth.ToString())) * 100);
+                        float Percent = ((playerProperties.propObj.health / playerProperties.Totalhealth) * 100);
                         anim.SetFloat("Health", Percent);
 
                         print("healthPercent " + Percent);
