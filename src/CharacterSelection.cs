@@ -68,11 +68,6 @@ public class CharacterSelection : MonoBehaviour {
 			//-------------
 			
 			// The view rect is a fraction of the screen already, so it stays as it is at any height.
-			float convertPercent = maskingCam.camera.rect.y;
-			convertValue = convertPercent;
-			Rect prevRect = maskingCam.camera.rect;
-			prevRect.y = convertValue;
-			maskingCam.camera.rect = prevRect;
 
 			//-----------------
 
