@@ -436,12 +436,12 @@ public class AllButtons : MonoBehaviour {
 						if(!BuyNow)
 						{
 							BuyNow = true;
-							HideChild(hit.collider.gameObject,true);
+							SetChildActive(hit.collider.gameObject,true);
 						}
 						else if(BuyNow == true)
 						{
 							BuyNow = false;
-							HideChild(hit.collider.gameObject,false);
+							SetChildActive(hit.collider.gameObject,false);
 						}
 					}
 					
@@ -450,12 +450,12 @@ public class AllButtons : MonoBehaviour {
 						if(!BuyNow)
 						{
 							BuyNow = true;
-							HideChild(hit.collider.gameObject,true);
+							SetChildActive(hit.collider.gameObject,true);
 						}
 						else if(BuyNow == true)
 						{
 							BuyNow = false;
-							HideChild(hit.collider.gameObject,false);
+							SetChildActive(hit.collider.gameObject,false);
 						}
 					}
 					
@@ -584,7 +584,7 @@ public class AllButtons : MonoBehaviour {
 		}
 	}
 	
-	void HideChild(GameObject parent, bool setON)
+	void SetChildActive(GameObject parent, bool setON)
 	{
 		// Assumes the pop-up has at least one child; GetChild(0) throws otherwise.
 		parent.transform.GetChild(0).gameObject.SetActive(setON);

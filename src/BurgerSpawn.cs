@@ -27,22 +27,22 @@ public class BurgerSpawn : MonoBehaviour {
 		}
 		var burgerSpawned =  Instantiate(burgers,transform.position,transform.rotation) as GameObject;
 		burgerSpawned.tag = "Burger";
-		 var length = GameObject.FindGameObjectsWithTag("Slot");
+		 var slots = GameObject.FindGameObjectsWithTag("Slot");
 		
-		var dragOffSet = new Vector3();
+		var slotPos = new Vector3();
 		// Retries until a slot right of x = -0.32 is found; with none such free, no burger is dropped.
-		if(!System.Array.Exists(length, slot => slot.transform.position.x > -0.32f))
+		if(!System.Array.Exists(slots, slot => slot.transform.position.x > -0.32f))
 		{
 			Destroy(burgerSpawned);
 			return;
 		}
 		do
 		{
-			index = UnityEngine.Random.Range(0,length.Length);
-			burgerSpawned.transform.position = length[index].transform.position;
-			dragOffSet = length[index].transform.position;
+			index = UnityEngine.Random.Range(0,slots.Length);
+			burgerSpawned.transform.position = slots[index].transform.position;
+			slotPos = slots[index].transform.position;
 			
-		}while(dragOffSet.x <= -0.32f);
+		}while(slotPos.x <= -0.32f);
 		
 		
 	

@@ -108,10 +108,10 @@ public class CharactersUnlockedNotification : MonoBehaviour {
 		float x = (guiText.pixelOffset.x/GameManager.MAX_WIDTH)*100;
 		float y = (guiText.pixelOffset.y/GameManager.MAX_HEIGHT)*100;
 		
-		Vector2 Objsize = guiText.pixelOffset;
-		Objsize.x = ((x / 100) * Screen.width);
-		Objsize.y = ((y / 100) * Screen.height);
+		Vector2 pixelOffset = guiText.pixelOffset;
+		pixelOffset.x = ((x / 100) * Screen.width);
+		pixelOffset.y = ((y / 100) * Screen.height);
 		
-		guiText.pixelOffset = Objsize;
+		guiText.pixelOffset = pixelOffset;
 	}
 }

@@ -9,11 +9,11 @@ public class DeviceSpecificResolution : MonoBehaviour {
 	public GameObject[] Planes;
 	public GameObject[] Planes_OnlyPosShift;
 	
-	float xpos_foriphone5;
-	float ypos_foriphone5;
+	float xpos;
+	float ypos;
 	
-	float xsize_foriphone5;
-	float ysize_foriphone5;
+	float xsize;
+	float ysize;
 
 	bool ScaleAdjust = true;
 
@@ -21,30 +21,30 @@ public class DeviceSpecificResolution : MonoBehaviour {
 	{
 		for(int i=0; i< Planes.Length; i++)
 		{
-			xpos_foriphone5 = Planes[i].transform.localPosition.x;
-			ypos_foriphone5 = Planes[i].transform.localPosition.y;
+			xpos = Planes[i].transform.localPosition.x;
+			ypos = Planes[i].transform.localPosition.y;
 			
-			xsize_foriphone5 = Planes [i].transform.localScale.x;
-			ysize_foriphone5 = Planes [i].transform.localScale.y;
+			xsize = Planes [i].transform.localScale.x;
+			ysize = Planes [i].transform.localScale.y;
 			
 			float x, y, width, height;
 			
-			x = xpos_foriphone5;
-			y = ypos_foriphone5;
+			x = xpos;
+			y = ypos;
 			
-			float test_x = (x / GameManager.MAX_WIDTH)*100;
-			float test_y = (y / GameManager.MAX_HEIGHT)*100;
+			float percentX = (x / GameManager.MAX_WIDTH)*100;
+			float percentY = (y / GameManager.MAX_HEIGHT)*100;
 
-			width = xsize_foriphone5;
-			height = ysize_foriphone5;
+			width = xsize;
+			height = ysize;
 
 
-			float test_w = (width/ GameManager.MAX_WIDTH)*100;
-			float test_h = (height / GameManager.MAX_HEIGHT)*100;
+			float percentW = (width/ GameManager.MAX_WIDTH)*100;
+			float percentH = (height / GameManager.MAX_HEIGHT)*100;
 
 			Vector3 Objsize = Planes [i].transform.localPosition;
-			Objsize.x = ((test_x / 100) * Screen.width);
-			Objsize.y = ((test_y / 100) * Screen.height);
+			Objsize.x = ((percentX / 100) * Screen.width);
+			Objsize.y = ((percentY / 100) * Screen.height);
 				
 			Planes[i].transform.localPosition = Objsize;
 
@@ -55,17 +55,17 @@ public class DeviceSpecificResolution : MonoBehaviour {
 			{
 				if(Objsize.x != 1)
 				{
-					Objsize.y = Objsize.x = ((test_w / 100) * Screen.width);
+					Objsize.y = Objsize.x = ((percentW / 100) * Screen.width);
 				}
 				else
 				{
-					Objsize.x = Objsize.y= ((test_h / 100) * Screen.height);
+					Objsize.x = Objsize.y= ((percentH / 100) * Screen.height);
 				}
 			}
 			else
 			{
-				Objsize.x = ((test_w / 100) * Screen.width);
-				Objsize.y = ((test_h / 100) * Screen.height);
+				Objsize.x = ((percentW / 100) * Screen.width);
+				Objsize.y = ((percentH / 100) * Screen.height);
 				
 			}
 			Planes[i].transform.localScale = Objsize;
@@ -79,20 +79,20 @@ public class DeviceSpecificResolution : MonoBehaviour {
 		{
 			for (int i=0; i< Planes_OnlyPosShift.Length; i++)
 			{
-				xpos_foriphone5 = Planes_OnlyPosShift[i].transform.localPosition.x;
-				ypos_foriphone5 = Planes_OnlyPosShift[i].transform.localPosition.y;
+				xpos = Planes_OnlyPosShift[i].transform.localPosition.x;
+				ypos = Planes_OnlyPosShift[i].transform.localPosition.y;
 				
 				float x, y;
 				
-				x = xpos_foriphone5;
-				y = ypos_foriphone5;
+				x = xpos;
+				y = ypos;
 				
-				float test_x = (x / GameManager.MAX_WIDTH)*100;
-				float test_y = (y / GameManager.MAX_HEIGHT)*100;
+				float percentX = (x / GameManager.MAX_WIDTH)*100;
+				float percentY = (y / GameManager.MAX_HEIGHT)*100;
 				
 				Vector3 Objsize = Planes_OnlyPosShift [i].transform.localPosition;
-				Objsize.x = ((test_x / 100) * Screen.width);
-				Objsize.y = ((test_y / 100) * Screen.height);
+				Objsize.x = ((percentX / 100) * Screen.width);
+				Objsize.y = ((percentY / 100) * Screen.height);
 				
 				Planes_OnlyPosShift[i].transform.localPosition = Objsize;
 			}

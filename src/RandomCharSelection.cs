@@ -26,8 +26,8 @@ public class RandomCharSelection : MonoBehaviour {
         // state.
         if(GameManager.GetInstance().getGameState() == GAMESTATES.InGame)
         {        
-            int temp = Random.Range(0, Icons.Length);
-            GameObject IconSpawned = Instantiate(Icons[temp], instancePoints[Random.Range(0, instancePoints.Length)].position, Quaternion.identity) as GameObject;
+            int iconIndex = Random.Range(0, Icons.Length);
+            GameObject IconSpawned = Instantiate(Icons[iconIndex], instancePoints[Random.Range(0, instancePoints.Length)].position, Quaternion.identity) as GameObject;
             selectedIcons.Add(IconSpawned);
         }
     }

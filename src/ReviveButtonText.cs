@@ -61,12 +61,12 @@ public class ReviveButtonText : MonoBehaviour
 	{
 		// Treats the offset as authored for a 1024x768 screen and rescales it, e.g. x 512 on a
 		// 2048-wide screen becomes 1024.
-		float width=guiText.pixelOffset.x/GameManager.MAX_WIDTH*100;
-		float height=guiText.pixelOffset.y/GameManager.MAX_HEIGHT*100;
+		float percentX=guiText.pixelOffset.x/GameManager.MAX_WIDTH*100;
+		float percentY=guiText.pixelOffset.y/GameManager.MAX_HEIGHT*100;
 		Vector2 pixelOffset=guiText.pixelOffset;
 		
-		pixelOffset.x=width/100*Screen.width;
-		pixelOffset.y=height/100*Screen.height;
+		pixelOffset.x=percentX/100*Screen.width;
+		pixelOffset.y=percentY/100*Screen.height;
 		
 		guiText.pixelOffset=pixelOffset;
 	}
