@@ -1,4 +1,4 @@
-// Extra jobs: power-ups (20), hazards (21), the tutorial (27), web stats (30), scene helpers (31).
+// Power-ups, hazards, the tutorial, web stats and the scene helpers.
 using System;
 using System.IO;
 using System.Linq;
@@ -6,7 +6,7 @@ using MyNamespace;
 using UnityEngine;
 using Xunit;
 
-public class ExtraJobsTests
+public class WebStatsTests
 {
 	internal static string Output(Action act)
 	{
@@ -417,7 +417,7 @@ public class BombAndJellyTests
 		EnemyMovement frozen = null;
 		for (float t = 0; t < 30 && (bomb != null || frozen == null || !log.Contains("DeadMeat 1")); t += 0.5f)
 		{
-			log += ExtraJobsTests.Output(() => Play.Do("wait 0.5"));
+			log += WebStatsTests.Output(() => Play.Do("wait 0.5"));
 			frozen = frozen ?? GameObject.FindGameObjectsWithTag("Enemy").Select(e => e.GetComponent<EnemyMovement>()).FirstOrDefault(e => e.EnemyFreezed);
 		}
 		Play.Do("wait 0.5");

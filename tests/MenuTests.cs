@@ -5,9 +5,9 @@ using GooglePlayGames;
 using UnityEngine;
 using Xunit;
 
-// Jobs 1 to 13: splash, menu pages, modes and story, levels, instructions, settings, store, coin packs,
+// Before a level: splash, menu pages, modes and story, levels, instructions, settings, store, coin packs,
 // rewarded video, links, leaderboards, characters notice, message board.
-public class MenuJobsTests
+public class MenuTests
 {
 	// A new start with the given "key=value" prefs (the characters notice already seen), skipped to the menu.
 	static void ToMenu(params string[] prefs)

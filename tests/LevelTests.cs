@@ -1,10 +1,10 @@
-// Level jobs: start, grid, burgers, defenders, enemies, shooting, win, loss, pause, restart, in-game burgers, notifications, video.
+// In a level: start, grid, burgers, defenders, enemies, shooting, win, loss, pause, restart, in-game burgers, notifications, video.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class LevelJobsTests
+public class LevelTests
 {
 	static GameManager GM { get { return GameManager.GetInstance(); } }
 	static LevelManagement LM { get { return LevelManagement.GetInstance(); } }
@@ -89,7 +89,7 @@ public class LevelJobsTests
 		// With every slot taken, no burger drops and nothing fails.
 		foreach (GameObject slot in tiles.Tiles) slot.tag = "slot_occupied";
 		int burgers = GameObject.FindGameObjectsWithTag("Burger").Length;
-		string log = ExtraJobsTests.Output(() => Play.Do("wait 9"));
+		string log = WebStatsTests.Output(() => Play.Do("wait 9"));
 		Assert.DoesNotContain("Exception", log);
 		Assert.True(GameObject.FindGameObjectsWithTag("Burger").Length <= burgers);
 
