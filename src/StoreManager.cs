@@ -69,7 +69,6 @@ public class StoreManager : MonoBehaviour
 		inAppPrices[2].text = InAppPurchase._products1[1].priceCurrencyCode + " " + InAppPurchase._products1[1].price;
 		inAppPrices[3].text = InAppPurchase._products1[0].priceCurrencyCode + " " + InAppPurchase._products1[0].price;
 		inAppPrices[4].text = InAppPurchase._products1[3].priceCurrencyCode + " " + InAppPurchase._products1[3].price;
-		GooglePurchase ua;
 	}
 	
 	void Update () 
