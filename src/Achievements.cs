@@ -10,7 +10,6 @@ public class Achievements  {
 	public const int BURGERS_MARK = 50;
 	public const int COINS_MARK = 1000;
 
-	public static bool ValuesInitialized = false;
 	private static Achievements instance;
 
 	public static Achievements GetInstance()
@@ -24,11 +23,7 @@ public class Achievements  {
 
 	public void Init()
 	{
-		// The platform itself is activated by LeaderBoards.Init.
-		if (!ValuesInitialized)
-		{
-			ValuesInitialized = true;
-		}
+		// Nothing to set up: the platform itself is activated by LeaderBoards.Init.
 	}
 
 	public void CheckAchievements(string category)
