@@ -1,6 +1,5 @@
 // Power-ups, hazards, the tutorial, web stats and the scene helpers.
 using System;
-using System.IO;
 using System.Linq;
 using MyNamespace;
 using UnityEngine;
@@ -8,15 +7,6 @@ using Xunit;
 
 public class WebStatsTests
 {
-	internal static string Output(Action act)
-	{
-		TextWriter was = Console.Out;
-		var w = new StringWriter();
-		Console.SetOut(w);
-		try { act(); Debug.Flush(); } finally { Console.SetOut(was); }
-		return w.ToString();
-	}
-
 	static void Menu()
 	{
 		Play.Start();
@@ -27,10 +17,10 @@ public class WebStatsTests
 	[Fact]
 	public void WebStatsConnectThroughThePageCallbackAndSubmitOnlyWhenConnected()
 	{
-		string asked = Output(Menu);
+		string asked = Play.Output(Menu);
 		Assert.Contains("[page eval] if(typeof(kongregateUnitySupport) != 'undefined') {kongregateUnitySupport.initAPI('KongregateAPI', 'OnKongregateAPILoaded');}", asked);
 		Assert.False(KongregateAPI.Connected);
-		string early = Output(() => KongregateAPI.Submit("Coins", 30));
+		string early = Play.Output(() => KongregateAPI.Submit("Coins", 30));
 		Assert.DoesNotContain("[page call]", early);
 		Assert.Contains("without being connected", early);
 
@@ -39,8 +29,8 @@ public class WebStatsTests
 		Assert.Equal(42, KongregateAPI.UserId);
 		Assert.Equal("chef", KongregateAPI.Username);
 		Assert.Equal("tok3n", KongregateAPI.GameAuthToken);
-		Assert.Contains("[page call] kongregate.stats.submit(Coins, 30)", Output(() => KongregateAPI.Submit("Coins", 30)));
-		Assert.Contains("multiple times", Output(() => Play.Find("KongregateAPI").GetComponent<KongregateAPI>().Connect()));
+		Assert.Contains("[page call] kongregate.stats.submit(Coins, 30)", Play.Output(() => KongregateAPI.Submit("Coins", 30)));
+		Assert.Contains("multiple times", Play.Output(() => Play.Find("KongregateAPI").GetComponent<KongregateAPI>().Connect()));
 
 		// Kept through a level load and not made twice when the menu is built again.
 		EngineHost.LoadScene("Sound"); Host.Frame();
@@ -417,7 +407,7 @@ public class BombAndJellyTests
 		EnemyMovement frozen = null;
 		for (float t = 0; t < 30 && (bomb != null || frozen == null || !log.Contains("DeadMeat 1")); t += 0.5f)
 		{
-			log += WebStatsTests.Output(() => Play.Do("wait 0.5"));
+			log += Play.Output(() => Play.Do("wait 0.5"));
 			frozen = frozen ?? GameObject.FindGameObjectsWithTag("Enemy").Select(e => e.GetComponent<EnemyMovement>()).FirstOrDefault(e => e.EnemyFreezed);
 		}
 		Play.Do("wait 0.5");

@@ -89,7 +89,7 @@ public class LevelTests
 		// With every slot taken, no burger drops and nothing fails.
 		foreach (GameObject slot in tiles.Tiles) slot.tag = "slot_occupied";
 		int burgers = GameObject.FindGameObjectsWithTag("Burger").Length;
-		string log = WebStatsTests.Output(() => Play.Do("wait 9"));
+		string log = Play.Output(() => Play.Do("wait 9"));
 		Assert.DoesNotContain("Exception", log);
 		Assert.True(GameObject.FindGameObjectsWithTag("Burger").Length <= burgers);
 

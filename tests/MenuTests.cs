@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using ChartboostSDK;
 using GooglePlayGames;
 using UnityEngine;
@@ -25,15 +24,6 @@ public class MenuTests
 	{
 		GameObject text = Play.Find("MessageText");
 		return text == null ? null : text.GetComponent<GUIText>().text;
-	}
-
-	static string Printed(Action act)
-	{
-		TextWriter old = Console.Out;
-		var w = new StringWriter();
-		Console.SetOut(w);
-		try { act(); } finally { Console.SetOut(old); }
-		return w.ToString();
 	}
 
 	static GameManager Game { get { return GameManager.GetInstance(); } }
@@ -70,7 +60,7 @@ public class MenuTests
 	public void MenuButtonsShowTheirPagesWithFlashAdsAndVibration()
 	{
 		ToMenu();
-		string said = Printed(() => Play.Do("tap Play"));
+		string said = Play.Output(() => Play.Do("tap Play"));
 		Assert.True(Shown("ModePage") && Shown("ScorePage") && !Shown("MainPage"));
 		Assert.Contains("interstitial displayed", said);
 		Assert.Contains("[device] vibrate", said);
@@ -90,7 +80,7 @@ public class MenuTests
 
 		// Ads removed: no interstitial, no banner.
 		ToMenu("REMOVE_ADS=1");
-		said = Printed(() => Play.Do("tap Play", "tap 0"));
+		said = Play.Output(() => Play.Do("tap Play", "tap 0"));
 		Assert.DoesNotContain("AdMob", said);
 		Assert.False(AdMobAndroid.IsBannerShown);
 	}
@@ -294,7 +284,7 @@ public class MenuTests
 		Play.Do("tap Store", "wait 0.1");
 		foreach (string pack in new[] { "Coins_Mini_Pack", "coin_pack_1", "coin_pack_2", "box_of_coins", "bucket_of_coins" })
 		{
-			string said = Printed(() => Play.Do("tap " + pack));
+			string said = Play.Output(() => Play.Do("tap " + pack));
 			Assert.Contains("not paid", said);
 			Assert.Equal("Purchase Failed!\nTry again later.", Message());
 			Play.Do("tap OK");
@@ -335,7 +325,7 @@ public class MenuTests
 	public void LinksOpenTheirPagesAndSiteVisitsPayCoins()
 	{
 		ToMenu();
-		string said = Printed(() => Play.Do("tap Social", "tap Facebook", "tap Twitter", "tap Curry"));
+		string said = Play.Output(() => Play.Do("tap Social", "tap Facebook", "tap Twitter", "tap Curry"));
 		Assert.Contains("[open url] https://www.facebook.com/", said);
 		Assert.Contains("[open url] https://twitter.com/", said);
 		Assert.Contains("[open url] http://www.syvato.example/", said);
@@ -365,7 +355,7 @@ public class MenuTests
 		Assert.True(PlayGamesPlatform.Instance.AchievementProgress.ContainsKey("ACHIEVEMENT_ID_FLAWLESS_LEVEL"));
 		Assert.True(PlayGamesPlatform.Instance.AchievementProgress.ContainsKey("ACHIEVEMENT_ID_COIN_COLLECTOR"));
 
-		string said = Printed(() => Play.Do("tap Social", "tap Leaderboards", "tap GameCentre"));
+		string said = Play.Output(() => Play.Do("tap Social", "tap Leaderboards", "tap GameCentre"));
 		Assert.Contains("LEADERBOARD_ID_COINS_EARNED: LocalPlayer 1100", said);
 		Assert.Contains("ACHIEVEMENT_ID_STAGE1_UNLOCKED: 100% (unlocked)", said);
 	}
@@ -409,7 +399,7 @@ public class MenuTests
 		Assert.False(Shown("MessagePanel"));
 
 		Game.firstVideoRecorded = true;
-		string said = Printed(() => Play.Do("tap Sharekamcord"));
+		string said = Play.Output(() => Play.Do("tap Sharekamcord"));
 		Assert.False(Shown("MessagePanel"));
 		Assert.Contains("Kamcord", said);
 	}

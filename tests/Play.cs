@@ -2,6 +2,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
@@ -37,4 +38,14 @@ public static class Play
 	}
 
 	public static GameObject Find(string name) { return Host.Find(name); }
+
+	/// <summary>What the game prints while act runs.</summary>
+	public static string Output(Action act)
+	{
+		TextWriter was = Console.Out;
+		var w = new StringWriter();
+		Console.SetOut(w);
+		try { act(); Debug.Flush(); } finally { Console.SetOut(was); }
+		return w.ToString();
+	}
 }
